@@ -36,7 +36,8 @@ public static class Cenas
     //aperta um botao da cena e roda um quadro
     public static void Botao(Action<MudarCena> clique)
     {
-        if (Achar<MudarCena>()) clique(Achar<MudarCena>());
+        var botoes = Achar<MudarCena>();
+        if (botoes) clique(botoes);
         Mundo.Quadro();
     }
 
