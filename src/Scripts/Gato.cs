@@ -66,7 +66,7 @@ public class Gato : MonoBehaviour
         //verifica se o rato não morreu em cima do gato, move a boca do gato para tras do rato sendo assim ele não conseguiu correr (kkkkkkkkk)
         if (rato.transform.position.x < transform.position.x)
         {
-            //caso o rato colida pela esquerda ele vai morrer olhando para a direita(for√ßa a animacao da boca aberta para a esquerda)
+            //caso o rato colida pela esquerda ele vai morrer olhando para a direita(força a animacao da boca aberta para a esquerda)
             speed = -3f;
             isGatoComRatoBoca = true;
       
@@ -75,7 +75,7 @@ public class Gato : MonoBehaviour
         }
         else
         {
-            //caso o rato colida pela direita ele vai morrer olhando para a esquerda(for√ßa a animacao da boca aberta para a direita)
+            //caso o rato colida pela direita ele vai morrer olhando para a esquerda(força a animacao da boca aberta para a direita)
             speed = 3f;
             isGatoComRatoBoca = true;
           

@@ -37,7 +37,7 @@ public class Rato : MonoBehaviour
         soundManager = FindObjectOfType(typeof(SoundManager)) as SoundManager;
         gato = FindObjectOfType(typeof(Gato)) as Gato;
 
-        //informa para o script gameController qual Ã© o Player
+        //informa para o script gameController qual é o Player
         gameController.ratoTransform = this.transform;
     }
 
